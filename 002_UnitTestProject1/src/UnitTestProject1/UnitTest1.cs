@@ -9,7 +9,7 @@ namespace UnitTestProject1
     [TestClass]
     public class UnitTest1
     {
-        public string inputPath = @"D:\Ralsadex_Examen\source\repos\ConsoleApp1\input.txt";
+        public string inputPath = "input.txt";
         public string outputPath = "output.txt";
 
         public static double[][] ConvertToDoubleArray(string[] arrayString)
