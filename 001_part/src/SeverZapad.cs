@@ -16,7 +16,7 @@ namespace Sz
 			System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.TextWriterTraceListener(Console.Out));
 			System.Diagnostics.Trace.AutoFlush = true;
 
-			string inputFilePath = @"D:\Student_Exam\source\repos\ConsoleApp1\input.txt";
+			string inputFilePath = @"input.txt";
 			string outputFilePath = @"output.txt";
 
 

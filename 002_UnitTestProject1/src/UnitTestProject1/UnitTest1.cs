@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Diagnostics;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Sz;
 
@@ -111,6 +112,43 @@ namespace UnitTestProject1
             Type arrayType = typeof(double);
             SeverZapad task = new SeverZapad(doubleArray, intArray);
             Assert.IsInstanceOfType(task.targetFunction, arrayType);
+        }
+
+        [TestMethod]
+        public void TestProgramWritesPlanAndCost()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "input.txt"), "1 2 3\n4 5 6\n/\n10 20\n5 10 15\n-\nthis line is ignored\n");
+
+            ProcessStartInfo info = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "ConsoleApp1.dll"));
+            info.WorkingDirectory = folder;
+            info.RedirectStandardInput = true;
+            info.RedirectStandardOutput = true;
+            info.RedirectStandardError = true;
+            Process process = Process.Start(info);
+            string consoleOutput = process.StandardOutput.ReadToEnd();
+            process.WaitForExit();
+
+            string expected = "5 5 0 \n0 5 15 \n\n130";
+            Assert.AreEqual(expected, File.ReadAllText(Path.Combine(folder, "output.txt")));
+            StringAssert.Contains(consoleOutput, expected);
+            Directory.Delete(folder, true);
+        }
+
+        [TestMethod]
+        public void TestRealizationAlgMovesBothIndicesWhenStockAndDemandRunOutTogether()
+        {
+            double[][] arrayTarif = { new double[] { 1, 2 }, new double[] { 3, 4 } };
+            int[][] suppliersAndCustomers = { new int[] { 10, 20 }, new int[] { 10, 20 } };
+
+            SeverZapad task = new SeverZapad(arrayTarif, suppliersAndCustomers);
+            task.RealizationAlg();
+
+            CollectionAssert.AreEqual(new int[] { 10, 0 }, task.arrayDelivery[0]);
+            CollectionAssert.AreEqual(new int[] { 0, 20 }, task.arrayDelivery[1]);
+            Assert.AreEqual(90.0, task.targetFunction);
+            Assert.AreEqual("10 0 \n0 20 \n\n90", task.ToString());
         }
     }
 }
