@@ -20,20 +20,19 @@ namespace UnitTestProject1
 
 
         [TestMethod]
-        public void TestOfCorrectType1()
+        public void TestOfCorrectTypeArrayTarif()
         {
             string[] input = File.ReadAllLines(inputPath);
             int delimiterIndex = Array.IndexOf(input, "-");
-            string[] tarifArray = input.Take(delimiterIndex).ToArray();
+            string[] linesBeforeDelimiter = input.Take(delimiterIndex).ToArray();
 
-            int delimiterIndex1 = Array.IndexOf(tarifArray, "/");
-            string[] doubleArrayString = tarifArray.Take(delimiterIndex1).ToArray();
+            int tariffDelimiterIndex = Array.IndexOf(linesBeforeDelimiter, "/");
+            string[] doubleArrayString = linesBeforeDelimiter.Take(tariffDelimiterIndex).ToArray();
             double[][] doubleArray = ConvertToDoubleArray(doubleArrayString);
 
-            string[] intArrayString = tarifArray.Skip(delimiterIndex1 + 1).ToArray();
+            string[] intArrayString = linesBeforeDelimiter.Skip(tariffDelimiterIndex + 1).ToArray();
             int[][] intArray = ConvertToIntArray(intArrayString);
 
-            Type arrayType = typeof(double[][]);
             SeverZapad task = new SeverZapad(doubleArray, intArray);
             Assert.IsInstanceOfType(task.arrayTarif, typeof(double[][]));
         }
@@ -43,13 +42,13 @@ namespace UnitTestProject1
         {
             string[] input = File.ReadAllLines(inputPath);
             int delimiterIndex = Array.IndexOf(input, "-");
-            string[] tarifArray = input.Take(delimiterIndex).ToArray();
+            string[] linesBeforeDelimiter = input.Take(delimiterIndex).ToArray();
 
-            int delimiterIndex1 = Array.IndexOf(tarifArray, "/");
-            string[] doubleArrayString = tarifArray.Take(delimiterIndex1).ToArray();
+            int tariffDelimiterIndex = Array.IndexOf(linesBeforeDelimiter, "/");
+            string[] doubleArrayString = linesBeforeDelimiter.Take(tariffDelimiterIndex).ToArray();
             double[][] doubleArray = ConvertToDoubleArray(doubleArrayString);
 
-            string[] intArrayString = tarifArray.Skip(delimiterIndex1 + 1).ToArray();
+            string[] intArrayString = linesBeforeDelimiter.Skip(tariffDelimiterIndex + 1).ToArray();
             int[][] intArray = ConvertToIntArray(intArrayString);
 
             Type arrayType = typeof(string);
@@ -62,13 +61,13 @@ namespace UnitTestProject1
         {
             string[] input = File.ReadAllLines(inputPath);
             int delimiterIndex = Array.IndexOf(input, "-");
-            string[] tarifArray = input.Take(delimiterIndex).ToArray();
+            string[] linesBeforeDelimiter = input.Take(delimiterIndex).ToArray();
 
-            int delimiterIndex1 = Array.IndexOf(tarifArray, "/");
-            string[] doubleArrayString = tarifArray.Take(delimiterIndex1).ToArray();
+            int tariffDelimiterIndex = Array.IndexOf(linesBeforeDelimiter, "/");
+            string[] doubleArrayString = linesBeforeDelimiter.Take(tariffDelimiterIndex).ToArray();
             double[][] doubleArray = ConvertToDoubleArray(doubleArrayString);
 
-            string[] intArrayString = tarifArray.Skip(delimiterIndex1 + 1).ToArray();
+            string[] intArrayString = linesBeforeDelimiter.Skip(tariffDelimiterIndex + 1).ToArray();
             int[][] intArray = ConvertToIntArray(intArrayString);
 
             Type arrayType = typeof(int[][]);
@@ -81,13 +80,13 @@ namespace UnitTestProject1
         {
             string[] input = File.ReadAllLines(inputPath);
             int delimiterIndex = Array.IndexOf(input, "-");
-            string[] tarifArray = input.Take(delimiterIndex).ToArray();
+            string[] linesBeforeDelimiter = input.Take(delimiterIndex).ToArray();
 
-            int delimiterIndex1 = Array.IndexOf(tarifArray, "/");
-            string[] doubleArrayString = tarifArray.Take(delimiterIndex1).ToArray();
+            int tariffDelimiterIndex = Array.IndexOf(linesBeforeDelimiter, "/");
+            string[] doubleArrayString = linesBeforeDelimiter.Take(tariffDelimiterIndex).ToArray();
             double[][] doubleArray = ConvertToDoubleArray(doubleArrayString);
 
-            string[] intArrayString = tarifArray.Skip(delimiterIndex1 + 1).ToArray();
+            string[] intArrayString = linesBeforeDelimiter.Skip(tariffDelimiterIndex + 1).ToArray();
             int[][] intArray = ConvertToIntArray(intArrayString);
 
             Type arrayType = typeof(int[]);
@@ -100,13 +99,13 @@ namespace UnitTestProject1
         {
             string[] input = File.ReadAllLines(inputPath);
             int delimiterIndex = Array.IndexOf(input, "-");
-            string[] tarifArray = input.Take(delimiterIndex).ToArray();
+            string[] linesBeforeDelimiter = input.Take(delimiterIndex).ToArray();
 
-            int delimiterIndex1 = Array.IndexOf(tarifArray, "/");
-            string[] doubleArrayString = tarifArray.Take(delimiterIndex1).ToArray();
+            int tariffDelimiterIndex = Array.IndexOf(linesBeforeDelimiter, "/");
+            string[] doubleArrayString = linesBeforeDelimiter.Take(tariffDelimiterIndex).ToArray();
             double[][] doubleArray = ConvertToDoubleArray(doubleArrayString);
 
-            string[] intArrayString = tarifArray.Skip(delimiterIndex1 + 1).ToArray();
+            string[] intArrayString = linesBeforeDelimiter.Skip(tariffDelimiterIndex + 1).ToArray();
             int[][] intArray = ConvertToIntArray(intArrayString);
 
             Type arrayType = typeof(double);
